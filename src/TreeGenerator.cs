@@ -19,10 +19,10 @@ public class TreeGenerator : MonoBehaviour {
 		{
 
 			float random = Random.Range(limiteInferior, limiteSuperior);
-			// The integer upper bound is exclusive, so only the first two tree types are picked.
-			int tipoArbol = Random.Range(0,2);
-			// Always yields 0, so only the first grass type is used.
-			int tipoPasto = Random.Range(0,1);
+			// The integer upper bound is exclusive: picks any of the three tree types.
+			int tipoArbol = Random.Range(0,3);
+			// Picks either grass type.
+			int tipoPasto = Random.Range(0,2);
 			// Picks any of the three coin types.
 			int tipoCoin = Random.Range(0,3);
 

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ColisionPajaro : MonoBehaviour {
+
+	public int level;
+}

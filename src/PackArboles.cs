@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PackArboles : MonoBehaviour {
+
+	public int cantidad;
+}
