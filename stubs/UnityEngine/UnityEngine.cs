@@ -10,7 +10,7 @@ namespace UnityEngine {
 
 	public static class Engine {
 		public static readonly List<GameObject> objects = new List<GameObject>();
-		public static float time;
+		static float time;
 		static readonly List<(float due, MonoBehaviour b, IEnumerator e)> pending = new List<(float, MonoBehaviour, IEnumerator)>();
 
 		// Runs 0.02 s frames for the given seconds of game time.
