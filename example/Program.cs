@@ -48,7 +48,7 @@ var level = Make<LevelMultiplayerGeneral>("levelMultiplayer");
 Make<Destroyerd>("destroyerd");
 
 Engine.Run(1);
-level.setLevel(Arg(0, 12));
+level.setLevel(bird.level);
 timer.quitarPausa();
 score.updateScore();
 coins.updateScore();
