@@ -86,10 +86,10 @@ public class ProgressBar : MonoBehaviour {
 	void OnGUI(){
 		// Scale against an 800x480 layout; all sizes below use its units, so 1600x960 gives 2.
 		float w = (Screen.width / 800f);
-		float h = ((Screen.height / 480f));
+		float h = (Screen.height / 480f);
 		
-		GUI.BeginGroup(new Rect(marginLeft*w, marginTop*h, (frameImageWidth)*w, (frameImageHeight)*h));
-			GUI.BeginGroup(new Rect(0, 0, (frameImageWidth)*w, (frameImageHeight)*h));
+		GUI.BeginGroup(new Rect(marginLeft*w, marginTop*h, frameImageWidth*w, frameImageHeight*h));
+			GUI.BeginGroup(new Rect(0, 0, frameImageWidth*w, frameImageHeight*h));
 
 				GUI.Box(new Rect(0, 0, frameImageWidth*w, frameImageHeight*h), frameImage, progressBar);
 
